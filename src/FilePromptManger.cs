@@ -1,0 +1,7 @@
+namespace FileCom{
+    public class FilePromptManger{
+        public void Prompt() { 
+            
+        }
+    }
+}
