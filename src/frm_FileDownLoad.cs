@@ -1,7 +1,6 @@
 namespace FileCom
 {
     using FileDBClass;
-    using FileProxy.FileWebServices;
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
