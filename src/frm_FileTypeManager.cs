@@ -251,7 +251,7 @@ namespace FileCom
                             tmp_queryContent = tmp_queryContent.Replace("'", "''");
                         }
                         bool tmp_IsFaint = query_Form.IsFaint;
-                        if (!tmp_IsFaint)
+                        if (tmp_IsFaint)
                         {
                             dv.RowFilter = "filetype = '" + tmp_queryContent + "'";
                         }

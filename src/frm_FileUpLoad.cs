@@ -180,10 +180,9 @@ namespace FileCom
             // The server keeps the file under the timestamp name chosen when browsing, not under
             // its original name.
             FileInfo.FileFullName = filepath+"\\"+ this.fileDBClass.FileName;
-            // Takes the text after the last backslash. If there is no backslash, LastIndexOf gives
-            // -1 and the whole path is kept.
-            FileInfo.FileName = txt_FilePath.Text.ToString().Substring(txt_FilePath.Text.ToString().LastIndexOf("\\") + 1);
-            filename = txt_FilePath.Text.ToString().Substring(txt_FilePath.Text.ToString().LastIndexOf("\\") + 1);
+            // The file's own name, split on this platform's separators.
+            FileInfo.FileName = Path.GetFileName(txt_FilePath.Text.ToString());
+            filename = Path.GetFileName(txt_FilePath.Text.ToString());
             // SelectedValue comes from the "id" column bound in the form's Load handler.
             FileInfo.FileType =Convert.ToInt32(cbo_FileType.SelectedValue.ToString()); 
             FileInfo.Uid = FileManage.getUserIdByUserName(UserInfo.UserName);
