@@ -275,16 +275,16 @@ namespace FileProxy.FileWebServices
                 case "fileid":
                     return file["id"];
                 case "filetype":
-                    return string.Join("", Rows(db, "filetypes").Where(t => (int)t["id"] == (int)file["typeid"]).Select(t => t["filetype"]));
+                    return Name(db, "filetypes", "id", (int)file["typeid"], "filetype");
                 case "username":
-                    return UserName(db, (int)file["uid"]);
+                    return Name(db, "users", "userid", (int)file["uid"], "username");
                 case "receivers":
                     return string.Join(",", Rows(db, "receivers").Where(r => (int)r["fileid"] == (int)file["id"]).Select(r =>
-                        (int)r["receivertype"] == UserReceiver ? UserName(db, (int)r["receiverid"])
-                        : (int)r["receivertype"] == RoleReceiver ? string.Join("", Rows(db, "roles").Where(ro => (int)ro["roleid"] == (int)r["receiverid"]).Select(ro => ro["rolename"]))
+                        (int)r["receivertype"] == UserReceiver ? Name(db, "users", "userid", (int)r["receiverid"], "username")
+                        : (int)r["receivertype"] == RoleReceiver ? Name(db, "roles", "roleid", (int)r["receiverid"], "rolename")
                         : "共享"));
                 case "downLoaders":
-                    return string.Join(",", Rows(db, "downloads").Where(d => (int)d["fileid"] == (int)file["id"]).Select(d => UserName(db, (int)d["userid"])));
+                    return string.Join(",", Rows(db, "downloads").Where(d => (int)d["fileid"] == (int)file["id"]).Select(d => Name(db, "users", "userid", (int)d["userid"], "username")));
                 case "aeskey":
                     return "";
                 default:
@@ -292,9 +292,12 @@ namespace FileProxy.FileWebServices
             }
         }
 
-        private static string UserName(DataSet db, int userid)
+        /// <summary>
+        /// The name in the row of table whose key is id, or "" when there is none.
+        /// </summary>
+        private static string Name(DataSet db, string table, string key, int id, string name)
         {
-            return string.Join("", Rows(db, "users").Where(u => (int)u["userid"] == userid).Select(u => u["username"]));
+            return Rows(db, table).Where(r => (int)r[key] == id).Select(r => (string)r[name]).FirstOrDefault() ?? "";
         }
 
         private static List<DataRow> Rows(DataSet db, string table)
