@@ -168,7 +168,7 @@ namespace FileProxy.FileWebServices
 
         public DataSet getFileInfoNoDownLoad(int userid)
         {
-            return Files(f => SentTo(f, userid) && !Rows(f.Table.DataSet, "downloads").Any(d => (int)d["fileid"] == (int)f["id"] && (int)d["userid"] == userid), DownLoadColumns);
+            return Files(f => SentTo(f, userid) && !Downloaded(f.Table.DataSet, (int)f["id"], userid), DownLoadColumns);
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace FileProxy.FileWebServices
         {
             Use(db =>
             {
-                if (!Rows(db, "downloads").Any(d => (int)d["fileid"] == fileid && (int)d["userid"] == userid))
+                if (!Downloaded(db, fileid, userid))
                 {
                     db.Tables["downloads"].Rows.Add(fileid, userid);
                 }
@@ -240,6 +240,11 @@ namespace FileProxy.FileWebServices
                 && ((int)r["receivertype"] == SharedReceiver
                     || (int)r["receivertype"] == UserReceiver && (int)r["receiverid"] == userid
                     || (int)r["receivertype"] == RoleReceiver && InRole(db, userid, (int)r["receiverid"])));
+        }
+
+        private static bool Downloaded(DataSet db, int fileid, int userid)
+        {
+            return Rows(db, "downloads").Any(d => (int)d["fileid"] == fileid && (int)d["userid"] == userid);
         }
 
         private static bool InRole(DataSet db, int userid, int roleid)
