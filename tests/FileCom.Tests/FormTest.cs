@@ -41,12 +41,12 @@ namespace FileCom.Tests
             Raise(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons.Cast<ToolBarButton>().Single(b => b.Text == text)));
         }
 
-        protected static void Click(Form form, string name)
+        internal static void Click(Form form, string name)
         {
             Find<Button>(form, name).PerformClick();
         }
 
-        protected static T Find<T>(Form form, string name) where T : Control
+        internal static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
         }

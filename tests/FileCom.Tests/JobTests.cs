@@ -29,11 +29,11 @@ namespace FileCom.Tests
             frm_FileTypeManager form = Open<frm_FileTypeManager>("frm_FileTypeManager");
             DataGridView grid = Find<DataGridView>(form, "dgv_FileTypes");
             using (User user = new User()
-                .Answers<frm_AddFileType>(f => { f.Controls.Find("txt_FileType", true)[0].Text = "合同"; Click(f, "btn_OK"); })
+                .Answers<frm_AddFileType>(f => { Find<TextBox>(f, "txt_FileType").Text = "合同"; Click(f, "btn_OK"); })
                 .Answers<frm_AddFileType>(f =>
                 {
-                    Assert.Equal("合同", f.Controls.Find("txt_FileType", true)[0].Text);
-                    f.Controls.Find("txt_FileType", true)[0].Text = "报告";
+                    Assert.Equal("合同", Find<TextBox>(f, "txt_FileType").Text);
+                    Find<TextBox>(f, "txt_FileType").Text = "报告";
                     Click(f, "btn_OK");
                 })
                 .Says(DialogResult.Yes))

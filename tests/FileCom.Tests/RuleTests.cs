@@ -20,7 +20,7 @@ namespace FileCom.Tests
             bool stayedOpen = false;
             using (User user = new User().Answers<Query_Form>(f =>
             {
-                ((CheckBox)f.Controls.Find("chk_QueryType", true)[0]).Checked = true;
+                Find<CheckBox>(f, "chk_QueryType").Checked = true;
                 Click(f, "btn_Ok");
                 // Runs on the dialog's next turn, which only comes while it stays open.
                 f.BeginInvoke((MethodInvoker)delegate { stayedOpen = f.Visible; Click(f, "btn_Out"); });
@@ -38,7 +38,7 @@ namespace FileCom.Tests
         public void Type_search_is_refused_until_refreshed()
         {
             frm_FileTypeManager form = Open<frm_FileTypeManager>("frm_FileTypeManager");
-            using (User user = new User().Answers<frm_AddFileType>(f => { f.Controls.Find("txt_FileType", true)[0].Text = "报告"; Click(f, "btn_OK"); }))
+            using (User user = new User().Answers<frm_AddFileType>(f => { Find<TextBox>(f, "txt_FileType").Text = "报告"; Click(f, "btn_OK"); }))
             {
                 Press(form, "新增");
                 Press(form, "查询");

@@ -74,9 +74,9 @@ namespace FileCom.Tests
         {
             return Answers<Query_Form>(form =>
             {
-                form.Controls.Find("txt_QueryContent", true)[0].Text = text;
-                ((CheckBox)form.Controls.Find("chk_QueryType", true)[0]).Checked = exact;
-                ((Button)form.Controls.Find("btn_Ok", true)[0]).PerformClick();
+                FormTest.Find<TextBox>(form, "txt_QueryContent").Text = text;
+                FormTest.Find<CheckBox>(form, "chk_QueryType").Checked = exact;
+                FormTest.Click(form, "btn_Ok");
             });
         }
 
