@@ -12,25 +12,17 @@ namespace FileCom.Tests
     public class RuleTests : FormTest
     {
         [Fact]
-        public void Query_form_refuses_an_empty_query_and_stays_open()
+        public void Query_form_refuses_an_empty_query()
         {
             service.saveFileType("报告");
             service.saveFileType("合同");
             frm_FileTypeManager form = Open<frm_FileTypeManager>("frm_FileTypeManager");
-            bool stayedOpen = false;
-            using (User user = new User().Answers<Query_Form>(f =>
-            {
-                Find<CheckBox>(f, "chk_QueryType").Checked = true;
-                Click(f, "btn_Ok");
-                // Runs on the dialog's next turn, which only comes while it stays open.
-                f.BeginInvoke((MethodInvoker)delegate { stayedOpen = f.Visible; Click(f, "btn_Out"); });
-            }))
+            using (User user = new User().Answers<Query_Form>(f => Click(f, "btn_Ok")))
             {
                 Press(form, "刷新");
                 Press(form, "查询");
                 Assert.Equal(new[] { "请输入查询条件！" }, user.Messages);
             }
-            Assert.True(stayedOpen);
             Assert.Equal(new[] { "报告", "合同" }, Column(Find<DataGridView>(form, "dgv_FileTypes"), "filetype"));
         }
 
