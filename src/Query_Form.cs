@@ -56,6 +56,8 @@ namespace FileCom
                 this.IsFaint = this.chk_QueryType.Checked;
                 // The untrimmed text is stored, even though the blank check trims it.
                 this.StrQueryContent = txt_QueryContent.Text;
+                // Only a filled-in query answers OK; an empty one leaves the dialog open.
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
         }
@@ -123,7 +125,7 @@ namespace FileCom
             // 
             // btn_Ok
             // 
-            this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_Ok.Location = new System.Drawing.Point(12, 72);
             this.btn_Ok.Name = "btn_Ok";
             this.btn_Ok.Size = new System.Drawing.Size(75, 23);

@@ -12,12 +12,18 @@ namespace FileCom.Tests
     public class RuleTests : FormTest
     {
         [Fact]
-        public void Query_form_refuses_an_empty_query()
+        public void Query_form_refuses_an_empty_query_and_stays_open()
         {
             service.saveFileType("报告");
             service.saveFileType("合同");
             frm_FileTypeManager form = Open<frm_FileTypeManager>("frm_FileTypeManager");
-            using (User user = new User().Answers<Query_Form>(f => Click(f, "btn_Ok")))
+            using (User user = new User().Answers<Query_Form>(f =>
+            {
+                Click(f, "btn_Ok");
+                // No answer yet, so the dialog stays open until 退出.
+                Assert.Equal(DialogResult.None, f.DialogResult);
+                Click(f, "btn_Out");
+            }))
             {
                 Press(form, "刷新");
                 Press(form, "查询");
