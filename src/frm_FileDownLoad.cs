@@ -186,6 +186,7 @@ namespace FileCom
                 // the folder and source paths set in btn_BrowseFile_Click.
                 frm_ProgressBar bar = new frm_ProgressBar(this.txt_SavePath.Text.ToString(), "下载", this.fileDBClass, this.txt_FileName.Text + "." + this.txtFileExtendName.Text, this.DataGridRow);
                 bar.ShowDialog();
+                this.IsSuccess = bar.IsSuccess;
             }
         }
 
@@ -205,6 +206,11 @@ namespace FileCom
                 this.btn_SaveFile.Enabled = true;
             }
         }
+
+        /// <summary>
+        /// True once a download has run to its end, so the caller records it only then.
+        /// </summary>
+        public bool IsSuccess { get; private set; }
 
         private void frm_FileDownLoad_Load(object sender, EventArgs e)
         {

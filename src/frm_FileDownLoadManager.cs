@@ -82,6 +82,10 @@ namespace FileCom
 					DataGridViewRow SelectRow=this.dbv_DownFiles.CurrentRow;
 					frm_FileDownLoad froDownLoad=new frm_FileDownLoad(filename,upLoadDate,filepath,upLoadName,Fdescription,SelectRow);
 					froDownLoad.ShowDialog();
+					if (!froDownLoad.IsSuccess)
+					{
+						break;
+					}
 					//下载完成后，修改对应文件的状态为1
 					fileDBClass =new FileProxy.FileWebServices.FileServices();
 					fileDBClass.updateFileStatue(fileid,1);

@@ -234,8 +234,12 @@ namespace FileCom
 
             frm_FileDownLoad form = new frm_FileDownLoad(fileName, uploaddate, filepath, upLoader,fileDesc,dgvr);
             form.ShowDialog();
-            
-            // Status 1 is written after the dialog closes, whatever the dialog returned.
+            form.Dispose();
+            // Status 1 is written only after a download has run to its end.
+            if (!form.IsSuccess)
+            {
+                return;
+            }
             FileProxy.FileWebServices.FileServices fileWebServices = new FileProxy.FileWebServices.FileServices();
             fileWebServices.updateFileStatue(id, 1);
             fileWebServices.Dispose();

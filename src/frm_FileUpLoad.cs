@@ -100,6 +100,8 @@ namespace FileCom
                     {
                         frm_ProgressBar progressbar = new frm_ProgressBar(txt_FilePath.Text.ToString(), "上传", fileDBClass);
                         progressbar.ShowDialog();
+                        // A failed upload has been reported and is not recorded.
+                        if (!progressbar.IsSuccess) return;
                         // This must run before the saveFileRole calls. It sets filename, which
                         // they use to look up the file id on the server.
                         saveFileInfo();
@@ -141,6 +143,7 @@ namespace FileCom
                 {
                     frm_ProgressBar progressbar = new frm_ProgressBar(txt_FilePath.Text.ToString(), "上传", fileDBClass);
                     progressbar.ShowDialog();
+                    if (!progressbar.IsSuccess) return;
                     // This also sets filename before the shared link is saved.
                     saveFileInfo();
                     saveFileRole(true);

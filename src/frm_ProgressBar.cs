@@ -48,7 +48,6 @@ namespace FileCom
             // One step per block: this matches the 131072 bytes subtracted from FileReadLength
             // after each block.
             pb_Files.Step = 131072;
-            Control.CheckForIllegalCrossThreadCalls = false;
             // Only the exact type "下载" starts a download; any other value, null included, runs the
             // upload thread.
             if (this._type == "下载")
@@ -68,7 +67,8 @@ namespace FileCom
         {
             try
             {
-                pb_Files.Value = 0;
+                // The worker thread reaches the form's controls through Invoke.
+                this.Invoke((MethodInvoker)delegate { pb_Files.Value = 0; pb_Files.Maximum = (int)fileDBClass.FileLength; });
                 fileDBClass.BlockIndex = 0;
                 // FileReadLength must already hold the file's byte count; if it is zero or less,
                 // no block is sent. For 300000 bytes: 300000, 168928, 37856, then -93216, so three
@@ -83,27 +83,31 @@ namespace FileCom
                     fiel.BlockIndex = fileDBClass.BlockIndex;
                     fiel.FileName = fileDBClass.FileName;
                     fiel.FileBuffer = fileDBClass.FileBuffer;                    
-                    FileServices service = new FileServices();
-                    service.SaveFile(fiel);
+                    using (FileServices service = new FileServices())
+                    {
+                        service.SaveFile(fiel);
+                    }
                   
                     fileDBClass.BlockIndex++;
-                    pb_Files.PerformStep();
+                    this.Invoke(new MethodInvoker(pb_Files.PerformStep));
                     fileDBClass.FileReadLength-=131072;
-                
-                    service.Dispose();
                 }
                 MessageBox.Show("文件上传完毕!");
-                this.Close();
+                this.Invoke(new MethodInvoker(this.Close));
             }
-           
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                this.IsSuccess = false;
+            }
             finally
             {
-                this.Close();
+                this.Invoke(new MethodInvoker(this.Close));
             }
         }
 
         /// <summary>
-        /// 判断是否下载成功了
+        /// 判断是否上传或下载成功了
         /// </summary>
         private bool isSuccess = true;
         public bool IsSuccess
@@ -114,7 +118,7 @@ namespace FileCom
 
         private void ReadAndSaveFileDownLoadThread()
         {
-            pb_Files.Value = 0;
+            this.Invoke((MethodInvoker)delegate { pb_Files.Value = 0; });
             fileDBClass.BlockIndex = 0;
             // -1 means the length is not yet known. The do-while always requests block 0 first,
             // and that reply sets the real length.
@@ -137,7 +141,7 @@ namespace FileCom
                         if (this.IsSuccess == false)
                         {
                             tr.Abort();
-                            this.Close();
+                            this.Invoke(new MethodInvoker(this.Close));
                         }
                         break;
                     }
@@ -150,12 +154,13 @@ namespace FileCom
                     if (fileDBClass.FileReadLength < 0)
                     {
                         fileDBClass.FileReadLength = fileDown.FileLength;
+                        this.Invoke((MethodInvoker)delegate { pb_Files.Maximum = (int)fileDown.FileLength; });
                     }
                     
                     fileDBClass.SaveFile();
 
                     fileDBClass.BlockIndex++;
-                    pb_Files.PerformStep();
+                    this.Invoke(new MethodInvoker(pb_Files.PerformStep));
                     fileDBClass.FileReadLength -= 131072;
                     fileserver.Dispose();
                 
@@ -166,13 +171,19 @@ namespace FileCom
                 FileServices fServices = new FileServices();
                 int id = fServices.getUserIdByUserName(Common.UserInfo.UserName);
                 fServices.UpdateFileRole(fileid, id);
+                fServices.Dispose();
                 MessageBox.Show("文件下载成功！");
             }
-            
+            // An abort ends the thread after a missing file, which has already been reported.
+            catch (Exception ex) when (!(ex is ThreadAbortException))
+            {
+                MessageBox.Show(ex.Message);
+                this.IsSuccess = false;
+            }
             finally
             {
-                // Closes the form on success and on any exception; exceptions are not caught here.
-                this.Close();
+                // Closes the form on success and on any failure.
+                this.Invoke(new MethodInvoker(this.Close));
             }
            
         }

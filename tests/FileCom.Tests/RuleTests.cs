@@ -95,6 +95,35 @@ namespace FileCom.Tests
                 Assert.Equal(new[] { "请选择要下载的文件！", "您下载的文件不存在，或已被删除，请确认！" }, user.Messages);
             }
             Assert.Equal("", service.getAllFiles().Tables[0].Rows[0]["downLoaders"]);
+            Assert.Equal(0, service.getAllFiles().Tables[0].Rows[0]["statue"]);
+        }
+
+        [Fact]
+        public void A_failed_transfer_is_reported_and_not_recorded()
+        {
+            service.saveFileType("共享文件");
+            string path = LocalFile("a.txt", 10);
+            Sent("admin", LocalFile("b.txt", 10), 2, 1);
+            string target = Path.Combine(folder, "gone");
+            Directory.CreateDirectory(target);
+            frm_FileUpLoadManager upload = Open<frm_FileUpLoadManager>("frm_FileUpLoadManager");
+            frm_FileDownLoadManager download = Open<frm_FileDownLoadManager>("frm_FileDownLoadManager");
+            using (User user = new User()
+                .Answers<frm_FileUpLoad>(f => { Click(f, "btn_BrowseFile"); File.Delete(path); Click(f, "btn_UpLoad"); f.Close(); })
+                .Picks(path)
+                .Answers<frm_FileDownLoad>(f => { Click(f, "btn_BrowseFile"); Directory.Delete(target); Click(f, "btn_SaveFile"); f.Close(); })
+                .Picks(target))
+            {
+                Press(upload, "上传文件");
+                Press(download, "刷新");
+                Press(download, "下载文件");
+                Assert.Equal(2, user.Messages.Count);
+                Assert.Contains(path, user.Messages[0]);
+                Assert.Contains(target, user.Messages[1]);
+            }
+            DataRow file = service.getAllFiles().Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("", file["downLoaders"]);
+            Assert.Equal(0, file["statue"]);
         }
     }
 }
