@@ -115,7 +115,7 @@ namespace FileCom
 
                     break;
                 case "search":
-                    if (dgv_files.Rows.Count < 1)
+                    if (dgv_files.Rows.Count < 1 || refresh.Tables.Count == 0)
                     {
                         MessageBox.Show("无记录，请尝试点击刷新按钮，以获取数据！");
                         return;
@@ -188,8 +188,11 @@ namespace FileCom
         private void dgv_files_CellMouseClick(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
             // Clicking any cell selects the whole row, because "del" requires at least one
-            // selected row.
-            dgv_files.CurrentRow.Selected = true;
+            // selected row. CurrentRow is null when the grid has no rows.
+            if (dgv_files.CurrentRow != null)
+            {
+                dgv_files.CurrentRow.Selected = true;
+            }
         }
 
 

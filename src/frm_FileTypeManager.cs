@@ -6,6 +6,7 @@ namespace FileCom
     using System.Data;
     using System.Drawing;
     using System.Runtime.CompilerServices;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
 
         public class frm_FileTypeManager : Common.FormEx
@@ -33,7 +34,11 @@ namespace FileCom
         /// </summary>
         private void dgv_FileTypes_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            this.dgv_FileTypes.CurrentRow.Selected = true;
+            // CurrentRow is null when the grid has no rows.
+            if (this.dgv_FileTypes.CurrentRow != null)
+            {
+                this.dgv_FileTypes.CurrentRow.Selected = true;
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -190,11 +195,19 @@ namespace FileCom
                     break;
 
                 case "2":
+                    if (this.dgv_FileTypes.SelectedRows.Count == 0)
+                    {
+                        MessageBox.Show("请选择要编辑的文件类型！");
+                        break;
+                    }
                     // Cells[0] is the id column and Cells[1] the filetype column, following the
                     // column order in InitializeComponent.
                     FileType = dgv_FileTypes.CurrentRow.Cells[1].Value.ToString();
                     FileTypeID = Convert.ToInt32(dgv_FileTypes.CurrentRow.Cells[0].Value.ToString());
-                    new frm_AddFileType(FileType, FileTypeID).ShowDialog();
+                    using (frm_AddFileType frmEdit = new frm_AddFileType(FileType, FileTypeID))
+                    {
+                        frmEdit.ShowDialog();
+                    }
                     using (FileProxy.FileWebServices.FileServices fileservices1 = new FileProxy.FileWebServices.FileServices())
                     {
                         this.dgv_FileTypes.DataSource = fileservices1.getAllFileType().Tables[0];
@@ -257,7 +270,8 @@ namespace FileCom
                         }
                         else
                         {
-                            dv.RowFilter = "filetype like '%" + tmp_queryContent + "%'";
+                            // [ ] * and % are wrapped in brackets, so LIKE takes them literally.
+                            dv.RowFilter = "filetype like '%" + Regex.Replace(tmp_queryContent, @"[\[\]*%]", "[$0]") + "%'";
                         }
                         // Binding the filtered view replaces the table; a later refresh binds the
                         // full table again.

@@ -124,7 +124,11 @@ namespace FileCom
 
         private void dgv_UpLoadFiles_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            dgv_UpLoadFiles.CurrentRow.Selected = true;
+            // CurrentRow is null when the grid has no rows.
+            if (dgv_UpLoadFiles.CurrentRow != null)
+            {
+                dgv_UpLoadFiles.CurrentRow.Selected = true;
+            }
         }
         /// <summary>
         /// 查询

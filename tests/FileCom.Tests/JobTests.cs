@@ -59,15 +59,18 @@ namespace FileCom.Tests
             service.saveFileType("报告");
             service.saveFileType("月度报告");
             service.saveFileType("合同");
+            service.saveFileType("合同[草稿]*");
             frm_FileTypeManager form = Open<frm_FileTypeManager>("frm_FileTypeManager");
             DataGridView grid = Find<DataGridView>(form, "dgv_FileTypes");
-            using (new User().Queries("报告", true).Queries("报告", false))
+            using (new User().Queries("报告", true).Queries("报告", false).Queries("[草稿]*", false))
             {
                 Press(form, "刷新");
                 Press(form, "查询");
                 Assert.Equal(new[] { "报告" }, Column(grid, "filetype"));
                 Press(form, "查询");
                 Assert.Equal(new[] { "报告", "月度报告" }, Column(grid, "filetype"));
+                Press(form, "查询");
+                Assert.Equal(new[] { "合同[草稿]*" }, Column(grid, "filetype"));
             }
         }
 

@@ -33,14 +33,19 @@ namespace FileCom.Tests
         }
 
         [Fact]
-        public void Type_search_is_refused_until_refreshed()
+        public void Type_edit_needs_a_row_and_searches_need_a_refresh()
         {
+            service.updateFileStatue(Sent("admin", LocalFile("a.txt", 10), 2, 2), 2);
             frm_FileTypeManager form = Open<frm_FileTypeManager>("frm_FileTypeManager");
+            frm_FileManger admin = Open<frm_FileManger>("frm_FileManger");
             using (User user = new User().Answers<frm_AddFileType>(f => { Find<TextBox>(f, "txt_FileType").Text = "报告"; Click(f, "btn_OK"); }))
             {
+                Press(form, "编辑");
                 Press(form, "新增");
                 Press(form, "查询");
-                Assert.Equal(new[] { "保存成功！", "无记录，请尝试点击刷新按钮，以获取数据！" }, user.Messages);
+                Press(admin, "已删除文件");
+                Press(admin, "查询");
+                Assert.Equal(new[] { "请选择要编辑的文件类型！", "保存成功！", "无记录，请尝试点击刷新按钮，以获取数据！", "无记录，请尝试点击刷新按钮，以获取数据！" }, user.Messages);
             }
         }
 
