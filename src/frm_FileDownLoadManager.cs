@@ -110,6 +110,7 @@ namespace FileCom
 						bool Faint=frmQuery.IsFaint;
 						fileDBClass=new FileProxy.FileWebServices.FileServices();
 						int uid=fileDBClass.getUserIdByUserName(UserInfo.UserName);
+						fileDBClass.Dispose();
 						// This local ds hides the field, so the field keeps the last refreshed
 						// list, not the query result.
 						DataSet ds=this.FileDownQuery(strContent,Faint,uid);
@@ -127,8 +128,10 @@ namespace FileCom
 
 		private DataSet FileDownQuery(string strContent, bool Faint,int uid)
 		{
-			fileDBClass =new FileProxy.FileWebServices.FileServices();
-			return fileDBClass.GetFileDownQuery(strContent,Faint,uid);
+			using (fileDBClass =new FileProxy.FileWebServices.FileServices())
+			{
+				return fileDBClass.GetFileDownQuery(strContent,Faint,uid);
+			}
 		}
 
 		private void dbv_DownFiles_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)

@@ -74,10 +74,12 @@ namespace FileCom
                         {
                             fileWebServices = new FileProxy.FileWebServices.FileServices();
                             // The status is set to 2 before the server-side file record is
-                            // removed, and only then is the list reloaded.
+                            // removed, which happens only when a row was updated, and only then is
+                            // the list reloaded.
                             int count = fileWebServices.updateFileStatue(id, 2);
 
-                            fileWebServices.DelUpLoadedPhicalFileRecord(filepath);
+                            if (count > 0)
+                                fileWebServices.DelUpLoadedPhicalFileRecord(filepath);
 
                             DataSet ds = fileWebServices.getAllFiles();
                             fileWebServices.Dispose();
@@ -88,7 +90,7 @@ namespace FileCom
 
                             dgv_files.DataSource = ds.Tables[0];
 
-                            MessageBox.Show("删除成功");
+                            MessageBox.Show(count > 0 ? "删除成功" : "删除失败");
                         }
                     }
                     break;  

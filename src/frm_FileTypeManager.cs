@@ -187,7 +187,10 @@ namespace FileCom
                 case "1":
                     // The grid is reloaded after the dialog closes, whether or not anything was
                     // saved.
-                    new frm_AddFileType().ShowDialog();
+                    using (frm_AddFileType frmAdd = new frm_AddFileType())
+                    {
+                        frmAdd.ShowDialog();
+                    }
                     using (FileProxy.FileWebServices.FileServices fileservices = new FileProxy.FileWebServices.FileServices())
                     {
                         this.dgv_FileTypes.DataSource = fileservices.getAllFileType().Tables[0];
@@ -229,7 +232,7 @@ namespace FileCom
                             {
                                 int num2 = fileservices2.deleteFileType(FileTypeID);
                                 this.dgv_FileTypes.DataSource = fileservices2.getAllFileType().Tables[0];
-                                MessageBox.Show("删除成功");
+                                MessageBox.Show(num2 > 0 ? "删除成功" : "删除失败");
                             }
                         }
                     }

@@ -57,6 +57,7 @@ namespace FileCom
                 UpLoadFileName = fileinfo.Name;
                 fileDBClass.UpLoadDate = DateTime.Now;
             }
+            dlg.Dispose();
         }
 
         /// <summary>

@@ -61,6 +61,7 @@ namespace FileCom
                         bool faint = qurey.IsFaint;
                         fileDBClass = new FileServices();
                         int uid = fileDBClass.getUserIdByUserName(Common.UserInfo.UserName);
+                        fileDBClass.Dispose();
                         ds = GetUpLoadQuery(str, faint, uid);
                         // Query results bind through DefaultView, while refresh binds the table
                         // itself.
@@ -139,8 +140,10 @@ namespace FileCom
         /// <returns></returns>
         private DataSet GetUpLoadQuery(string str, bool faint, int uid)
         {
-            FileServices fileDBClass = new FileServices();
-            return fileDBClass.GetUpLoadQuery(str, faint, uid);
+            using (FileServices fileDBClass = new FileServices())
+            {
+                return fileDBClass.GetUpLoadQuery(str, faint, uid);
+            }
         }
         #region Dispose方法
         /// <summary>
