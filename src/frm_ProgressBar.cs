@@ -93,7 +93,6 @@ namespace FileCom
                     fileDBClass.FileReadLength-=131072;
                 }
                 MessageBox.Show("文件上传完毕!");
-                this.Invoke(new MethodInvoker(this.Close));
             }
             catch (Exception ex)
             {
@@ -102,6 +101,8 @@ namespace FileCom
             }
             finally
             {
+                // The one close on every path: Mono drops a closed dialog's handle, and a second
+                // Invoke would then throw on this thread.
                 this.Invoke(new MethodInvoker(this.Close));
             }
         }
