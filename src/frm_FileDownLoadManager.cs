@@ -17,7 +17,7 @@ namespace FileCom
 		private System.Windows.Forms.ToolBarButton tb_Refresh;
 		private System.Windows.Forms.DataGridView dbv_DownFiles;
 		private System.Windows.Forms.ImageList imageList1;
-		private FileProxy.FileWebServices.FileServices fileDBClass=null;
+		private FileProxy.FileWebServices.FileServices fileWebServices=null;
 		private System.Windows.Forms.ToolBarButton Query;
 		private System.Data.DataSet  ds=new DataSet();
 		private System.Windows.Forms.DataGridViewTextBoxColumn File;
@@ -87,16 +87,16 @@ namespace FileCom
 						break;
 					}
 					//下载完成后，修改对应文件的状态为1
-					fileDBClass =new FileProxy.FileWebServices.FileServices();
-					fileDBClass.updateFileStatue(fileid,1);
-					fileDBClass.Dispose();
+					fileWebServices =new FileProxy.FileWebServices.FileServices();
+					fileWebServices.updateFileStatue(fileid,1);
+					fileWebServices.Dispose();
 					break;
 
 				case "2"://刷新
-					fileDBClass =new FileProxy.FileWebServices.FileServices();
-					int userid=fileDBClass.getUserIdByUserName(UserInfo.UserName);
-					ds=fileDBClass.getFileInfoByUserQuery(userid);
-					fileDBClass.Dispose();
+					fileWebServices =new FileProxy.FileWebServices.FileServices();
+					int userid=fileWebServices.getUserIdByUserName(UserInfo.UserName);
+					ds=fileWebServices.getFileInfoByUserQuery(userid);
+					fileWebServices.Dispose();
 					// Only the first table of the returned DataSet is shown; its column names must
 					// match the DataPropertyName values set in the designer.
 					this.dbv_DownFiles.DataSource=this.ds.Tables[0].DefaultView;
@@ -108,9 +108,9 @@ namespace FileCom
 					{
 						string strContent=frmQuery.StrQueryContent;
 						bool Faint=frmQuery.IsFaint;
-						fileDBClass=new FileProxy.FileWebServices.FileServices();
-						int uid=fileDBClass.getUserIdByUserName(UserInfo.UserName);
-						fileDBClass.Dispose();
+						fileWebServices=new FileProxy.FileWebServices.FileServices();
+						int uid=fileWebServices.getUserIdByUserName(UserInfo.UserName);
+						fileWebServices.Dispose();
 						// This local ds hides the field, so the field keeps the last refreshed
 						// list, not the query result.
 						DataSet ds=this.FileDownQuery(strContent,Faint,uid);
@@ -128,9 +128,9 @@ namespace FileCom
 
 		private DataSet FileDownQuery(string strContent, bool Faint,int uid)
 		{
-			using (fileDBClass =new FileProxy.FileWebServices.FileServices())
+			using (fileWebServices =new FileProxy.FileWebServices.FileServices())
 			{
-				return fileDBClass.GetFileDownQuery(strContent,Faint,uid);
+				return fileWebServices.GetFileDownQuery(strContent,Faint,uid);
 			}
 		}
 

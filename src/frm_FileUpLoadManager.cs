@@ -15,7 +15,7 @@ namespace FileCom
         /// <summary>
         /// Holds a FileServices proxy, replaced by each operation that uses it.
         /// </summary>
-        FileServices fileDBClass = null;
+        FileServices fileWebServices = null;
         public frm_FileUpLoadManager()
         {
             InitializeComponent();
@@ -27,11 +27,11 @@ namespace FileCom
         {
            
             // Looks up the user's id by name, then binds the first table of that user's uploads.
-            fileDBClass = new FileServices();
-            int id = fileDBClass.getUserIdByUserName(Common.UserInfo.UserName);
-            ds = fileDBClass.getFileInfoByUserUpLoad(id);
+            fileWebServices = new FileServices();
+            int id = fileWebServices.getUserIdByUserName(Common.UserInfo.UserName);
+            ds = fileWebServices.getFileInfoByUserUpLoad(id);
             dgv_UpLoadFiles.DataSource = ds.Tables[0];
-            fileDBClass.Dispose();
+            fileWebServices.Dispose();
         }
         /// <summary>
         /// 工具条按钮点击
@@ -59,9 +59,9 @@ namespace FileCom
                     {
                         string str = qurey.StrQueryContent;
                         bool faint = qurey.IsFaint;
-                        fileDBClass = new FileServices();
-                        int uid = fileDBClass.getUserIdByUserName(Common.UserInfo.UserName);
-                        fileDBClass.Dispose();
+                        fileWebServices = new FileServices();
+                        int uid = fileWebServices.getUserIdByUserName(Common.UserInfo.UserName);
+                        fileWebServices.Dispose();
                         ds = GetUpLoadQuery(str, faint, uid);
                         // Query results bind through DefaultView, while refresh binds the table
                         // itself.
@@ -107,9 +107,9 @@ namespace FileCom
         private void DeleteDataRecord(string FileID)
         {
 
-            fileDBClass = new FileServices();
-            fileDBClass.DelUpLoadedFileRecord(FileID);
-            fileDBClass.Dispose();
+            fileWebServices = new FileServices();
+            fileWebServices.DelUpLoadedFileRecord(FileID);
+            fileWebServices.Dispose();
         }
         /// <summary>
         /// 删除文件中的文件
@@ -118,9 +118,9 @@ namespace FileCom
         private void DeleteServiceFile(string FilePath)
         {
 
-            fileDBClass = new FileServices();
-            fileDBClass.DelUpLoadedPhicalFileRecord(FilePath);
-            fileDBClass.Dispose();
+            fileWebServices = new FileServices();
+            fileWebServices.DelUpLoadedPhicalFileRecord(FilePath);
+            fileWebServices.Dispose();
         }
 
         private void dgv_UpLoadFiles_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -140,9 +140,9 @@ namespace FileCom
         /// <returns></returns>
         private DataSet GetUpLoadQuery(string str, bool faint, int uid)
         {
-            using (FileServices fileDBClass = new FileServices())
+            using (FileServices fileWebServices = new FileServices())
             {
-                return fileDBClass.GetUpLoadQuery(str, faint, uid);
+                return fileWebServices.GetUpLoadQuery(str, faint, uid);
             }
         }
         #region Dispose方法
