@@ -80,9 +80,9 @@ namespace FileCom
 					int fileid=Convert.ToInt32(this.dbv_DownFiles.CurrentRow.Cells["id"].Value.ToString());
 					string Fdescription=this.dbv_DownFiles.CurrentRow.Cells["FileDescription"].Value.ToString();
 					DataGridViewRow SelectRow=this.dbv_DownFiles.CurrentRow;
-					frm_FileDownLoad froDownLoad=new frm_FileDownLoad(filename,upLoadDate,filepath,upLoadName,Fdescription,SelectRow);
-					froDownLoad.ShowDialog();
-					if (!froDownLoad.IsSuccess)
+					frm_FileDownLoad frmDownLoad=new frm_FileDownLoad(filename,upLoadDate,filepath,upLoadName,Fdescription,SelectRow);
+					frmDownLoad.ShowDialog();
+					if (!frmDownLoad.IsSuccess)
 					{
 						break;
 					}

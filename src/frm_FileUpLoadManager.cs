@@ -53,12 +53,12 @@ namespace FileCom
                     RefreshOperator();//刷新
                     break;
                 case "3"://查询
-                    Query_Form qurey = new Query_Form(false);
+                    Query_Form query = new Query_Form(false);
 
-                    if (qurey.ShowDialog() == DialogResult.OK)
+                    if (query.ShowDialog() == DialogResult.OK)
                     {
-                        string str = qurey.StrQueryContent;
-                        bool faint = qurey.IsFaint;
+                        string str = query.StrQueryContent;
+                        bool faint = query.IsFaint;
                         fileWebServices = new FileServices();
                         int uid = fileWebServices.getUserIdByUserName(Common.UserInfo.UserName);
                         fileWebServices.Dispose();
@@ -70,15 +70,15 @@ namespace FileCom
                     }
                     break;
                 case "4":
-                    DataGridViewRow currentLow = this.dgv_UpLoadFiles.CurrentRow;
+                    DataGridViewRow currentRow = this.dgv_UpLoadFiles.CurrentRow;
                     // An empty grid has no current row, so there is nothing to delete.
-                    if (currentLow == null)
+                    if (currentRow == null)
                     {
                         break;
                     }
                     // Both values come from hidden columns and are read before the user confirms.
-                    string fileid = currentLow.Cells["fileid"].Value.ToString();
-                    string sFilePhicalPath = currentLow.Cells["filepath"].Value.ToString();
+                    string fileid = currentRow.Cells["fileid"].Value.ToString();
+                    string sFilePhicalPath = currentRow.Cells["filepath"].Value.ToString();
                     if (MessageBox.Show("确定要删除吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         // The record is removed before the stored file. If the second call fails,

@@ -78,14 +78,14 @@ namespace FileCom
                     fileDBClass.ReadFile(fileDBClass.BlockIndex);
                     // The web service takes its own proxy type, so the block is copied field by
                     // field.
-                    FileProxy.FileWebServices.FileDBClass fiel = new FileProxy.FileWebServices.FileDBClass();
-                    fiel.FileLength = fileDBClass.FileLength;
-                    fiel.BlockIndex = fileDBClass.BlockIndex;
-                    fiel.FileName = fileDBClass.FileName;
-                    fiel.FileBuffer = fileDBClass.FileBuffer;                    
+                    FileProxy.FileWebServices.FileDBClass fileBlock = new FileProxy.FileWebServices.FileDBClass();
+                    fileBlock.FileLength = fileDBClass.FileLength;
+                    fileBlock.BlockIndex = fileDBClass.BlockIndex;
+                    fileBlock.FileName = fileDBClass.FileName;
+                    fileBlock.FileBuffer = fileDBClass.FileBuffer;                    
                     using (FileServices service = new FileServices())
                     {
-                        service.SaveFile(fiel);
+                        service.SaveFile(fileBlock);
                     }
                   
                     fileDBClass.BlockIndex++;
