@@ -211,9 +211,9 @@ namespace FileCom
                     {
                         frmEdit.ShowDialog();
                     }
-                    using (FileProxy.FileWebServices.FileServices fileservices1 = new FileProxy.FileWebServices.FileServices())
+                    using (FileProxy.FileWebServices.FileServices fileservices = new FileProxy.FileWebServices.FileServices())
                     {
-                        this.dgv_FileTypes.DataSource = fileservices1.getAllFileType().Tables[0];
+                        this.dgv_FileTypes.DataSource = fileservices.getAllFileType().Tables[0];
                     }
                     break;
 
@@ -228,22 +228,22 @@ namespace FileCom
                         FileType = this.dgv_FileTypes.CurrentRow.Cells[1].Value.ToString();
                         if (MessageBox.Show("确定要删除“" + FileType + "”文件类型吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            using (FileProxy.FileWebServices.FileServices fileservices2 = new FileProxy.FileWebServices.FileServices())
+                            using (FileProxy.FileWebServices.FileServices fileservices = new FileProxy.FileWebServices.FileServices())
                             {
-                                int num2 = fileservices2.deleteFileType(FileTypeID);
-                                this.dgv_FileTypes.DataSource = fileservices2.getAllFileType().Tables[0];
-                                MessageBox.Show(num2 > 0 ? "删除成功" : "删除失败");
+                                int count = fileservices.deleteFileType(FileTypeID);
+                                this.dgv_FileTypes.DataSource = fileservices.getAllFileType().Tables[0];
+                                MessageBox.Show(count > 0 ? "删除成功" : "删除失败");
                             }
                         }
                     }
                     break;
 
                 case "4":
-                    using (FileProxy.FileWebServices.FileServices fileservices3 = new FileProxy.FileWebServices.FileServices())
+                    using (FileProxy.FileWebServices.FileServices fileservices = new FileProxy.FileWebServices.FileServices())
                     {
-                        this.dgv_FileTypes.DataSource = fileservices3.getAllFileType().Tables[0];
+                        this.dgv_FileTypes.DataSource = fileservices.getAllFileType().Tables[0];
                         // Only refresh fills ds, so search works only after at least one refresh.
-                        ds = fileservices3.getAllFileType();
+                        ds = fileservices.getAllFileType();
                     }
                     break;
 
