@@ -101,12 +101,11 @@ namespace FileCom
             string fileType = this.txt_FileType.Text;
             if (this._isSaveOrUpdate)
             {
-                int num = service.saveFileType(fileType);
+                service.saveFileType(fileType);
             }
             else
             {
-                int FileTypeID = this._FileTypeID;
-                int num2 = service.updateFileType(FileTypeID, fileType);
+                service.updateFileType(this._FileTypeID, fileType);
             }
             service.Dispose();
             MessageBox.Show("保存成功！");

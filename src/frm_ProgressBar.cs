@@ -129,9 +129,8 @@ namespace FileCom
                 do
                 {
                     FileServices fileserver = new FileServices();
-                    FileProxy.FileWebServices.FileDBClass fileDown = new FileProxy.FileWebServices.FileDBClass();
                     ///连耗时操作
-                    fileDown = fileserver.ReadFile(fileDBClass.BlockIndex,fileDBClass.FileFullName);
+                    FileProxy.FileWebServices.FileDBClass fileDown = fileserver.ReadFile(fileDBClass.BlockIndex,fileDBClass.FileFullName);
 
                     //文件读取失败
                     if (fileDown == null)
@@ -139,11 +138,8 @@ namespace FileCom
                         MessageBox.Show("您下载的文件不存在，或已被删除，请确认！");
                         // This lets the caller tell a missing file from a finished download.
                         this.IsSuccess = false;
-                        if (this.IsSuccess == false)
-                        {
-                            tr.Abort();
-                            this.Invoke(new MethodInvoker(this.Close));
-                        }
+                        tr.Abort();
+                        this.Invoke(new MethodInvoker(this.Close));
                         break;
                     }
                     // The local name comes from the constructor. FileFullName is replaced by the
