@@ -45,9 +45,9 @@ namespace FileCom
         private void frm_ProgressBar_Load(object sender, EventArgs e)
         {
             pb_Files.Minimum = 0;
-            // One step per block: this matches the 131072 bytes subtracted from FileReadLength
+            // One step per block: this matches the BlockSize bytes subtracted from FileReadLength
             // after each block.
-            pb_Files.Step = 131072;
+            pb_Files.Step = FileDBClass.FileDBClass.BlockSize;
             // Only the exact type "下载" starts a download; any other value, null included, runs the
             // upload thread.
             if (this._type == "下载")
@@ -90,7 +90,7 @@ namespace FileCom
                   
                     fileDBClass.BlockIndex++;
                     this.Invoke(new MethodInvoker(pb_Files.PerformStep));
-                    fileDBClass.FileReadLength-=131072;
+                    fileDBClass.FileReadLength-=FileDBClass.FileDBClass.BlockSize;
                 }
                 MessageBox.Show("文件上传完毕!");
             }
@@ -158,7 +158,7 @@ namespace FileCom
 
                     fileDBClass.BlockIndex++;
                     this.Invoke(new MethodInvoker(pb_Files.PerformStep));
-                    fileDBClass.FileReadLength -= 131072;
+                    fileDBClass.FileReadLength -= FileDBClass.FileDBClass.BlockSize;
                     fileserver.Dispose();
                 
                 }

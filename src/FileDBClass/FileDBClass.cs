@@ -9,7 +9,7 @@ namespace FileDBClass
     /// </summary>
     public class FileDBClass
     {
-        private const int BlockSize = 131072;
+        public const int BlockSize = 131072;
 
         //要读取的文件的完整路径
         public string FileFullName { get; set; }
