@@ -9,7 +9,7 @@ namespace FileCom
         /// <summary>
         /// True when the checkbox is checked, which the checkbox labels as exact matching.
         /// </summary>
-        bool isFaint;
+        bool isExact;
         private System.Windows.Forms.TextBox txt_QueryContent;
         private System.Windows.Forms.Label lblFileName;
         private System.Windows.Forms.Button btn_Ok;
@@ -53,7 +53,7 @@ namespace FileCom
             }
             else
             {
-                this.IsFaint = this.chk_QueryType.Checked;
+                this.IsExact = this.chk_QueryType.Checked;
                 // The untrimmed text is stored, even though the blank check trims it.
                 this.StrQueryContent = txt_QueryContent.Text;
                 // Only a filled-in query answers OK; an empty one leaves the dialog open.
@@ -68,10 +68,10 @@ namespace FileCom
             set { strQueryContent = value; }
         }
 
-        public bool IsFaint
+        public bool IsExact
         {
-            get { return isFaint; }
-            set { isFaint = value; }
+            get { return isExact; }
+            set { isExact = value; }
         }
 
         private void btn_Out_Click(object sender, EventArgs e)

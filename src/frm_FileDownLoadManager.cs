@@ -107,13 +107,13 @@ namespace FileCom
 					if (frmQuery.ShowDialog()==DialogResult.OK )
 					{
 						string strContent=frmQuery.StrQueryContent;
-						bool Faint=frmQuery.IsFaint;
+						bool exact=frmQuery.IsExact;
 						fileWebServices=new FileProxy.FileWebServices.FileServices();
 						int uid=fileWebServices.getUserIdByUserName(UserInfo.UserName);
 						fileWebServices.Dispose();
 						// This local ds hides the field, so the field keeps the last refreshed
 						// list, not the query result.
-						DataSet ds=this.FileDownQuery(strContent,Faint,uid);
+						DataSet ds=this.FileDownQuery(strContent,exact,uid);
 						this.dbv_DownFiles.DataSource=ds.Tables[0].DefaultView;
 					}
 					break;
@@ -126,11 +126,11 @@ namespace FileCom
 			}
 		}
 
-		private DataSet FileDownQuery(string strContent, bool Faint,int uid)
+		private DataSet FileDownQuery(string strContent, bool exact,int uid)
 		{
 			using (fileWebServices =new FileProxy.FileWebServices.FileServices())
 			{
-				return fileWebServices.GetFileDownQuery(strContent,Faint,uid);
+				return fileWebServices.GetFileDownQuery(strContent,exact,uid);
 			}
 		}
 

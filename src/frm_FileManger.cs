@@ -130,13 +130,13 @@ namespace FileCom
                     if (query.ShowDialog() == DialogResult.OK)
                     {
                         string content = query.StrQueryContent;
-                        bool isEque = query.IsFaint;
+                        bool isExact = query.IsExact;
                         // Doubling single quotes keeps the text inside the filter literal, so
                         // O'Neil becomes O''Neil.
                         string safeContent = (content ?? string.Empty).Replace("'", "''");
-                        // When IsFaint is true the name must match exactly; otherwise a
+                        // When IsExact is true the name must match exactly; otherwise a
                         // contains-match is used.
-                        if(isEque)
+                        if(isExact)
                         {
                             myView.RowFilter = "[file] = '" + safeContent + "'";
                         }

@@ -266,8 +266,7 @@ namespace FileCom
                             // string literal, e.g. O'Neil becomes 'O''Neil'.
                             tmp_queryContent = tmp_queryContent.Replace("'", "''");
                         }
-                        bool tmp_IsFaint = query_Form.IsFaint;
-                        if (tmp_IsFaint)
+                        if (query_Form.IsExact)
                         {
                             dv.RowFilter = "filetype = '" + tmp_queryContent + "'";
                         }

@@ -58,11 +58,11 @@ namespace FileCom
                     if (query.ShowDialog() == DialogResult.OK)
                     {
                         string str = query.StrQueryContent;
-                        bool faint = query.IsFaint;
+                        bool exact = query.IsExact;
                         fileWebServices = new FileServices();
                         int uid = fileWebServices.getUserIdByUserName(Common.UserInfo.UserName);
                         fileWebServices.Dispose();
-                        ds = GetUpLoadQuery(str, faint, uid);
+                        ds = GetUpLoadQuery(str, exact, uid);
                         // Query results bind through DefaultView, while refresh binds the table
                         // itself.
                         dgv_UpLoadFiles.DataSource = ds.Tables[0].DefaultView;
@@ -135,14 +135,14 @@ namespace FileCom
         /// 查询
         /// </summary>
         /// <param name="str"></param>
-        /// <param name="faint"></param>
+        /// <param name="exact"></param>
         /// <param name="uid"></param>
         /// <returns></returns>
-        private DataSet GetUpLoadQuery(string str, bool faint, int uid)
+        private DataSet GetUpLoadQuery(string str, bool exact, int uid)
         {
             using (FileServices fileWebServices = new FileServices())
             {
-                return fileWebServices.GetUpLoadQuery(str, faint, uid);
+                return fileWebServices.GetUpLoadQuery(str, exact, uid);
             }
         }
         #region Dispose方法

@@ -129,9 +129,9 @@ namespace FileProxy.FileWebServices
             return Files(f => (int)f["uid"] == uid, UpLoadColumns);
         }
 
-        public DataSet GetUpLoadQuery(string text, bool faint, int uid)
+        public DataSet GetUpLoadQuery(string text, bool exact, int uid)
         {
-            return Files(f => (int)f["uid"] == uid && NameMatches(f, text, faint), UpLoadColumns);
+            return Files(f => (int)f["uid"] == uid && NameMatches(f, text, exact), UpLoadColumns);
         }
 
         /// <summary>
@@ -161,9 +161,9 @@ namespace FileProxy.FileWebServices
             return Files(f => SentTo(f, userid), DownLoadColumns);
         }
 
-        public DataSet GetFileDownQuery(string text, bool faint, int userid)
+        public DataSet GetFileDownQuery(string text, bool exact, int userid)
         {
-            return Files(f => SentTo(f, userid) && NameMatches(f, text, faint), DownLoadColumns);
+            return Files(f => SentTo(f, userid) && NameMatches(f, text, exact), DownLoadColumns);
         }
 
         public DataSet getFileInfoNoDownLoad(int userid)
@@ -222,12 +222,12 @@ namespace FileProxy.FileWebServices
         }
 
         /// <summary>
-        /// Exact (faint) or contains, the text taken literally.
+        /// Exact or contains, the text taken literally.
         /// </summary>
-        private static bool NameMatches(DataRow file, string text, bool faint)
+        private static bool NameMatches(DataRow file, string text, bool exact)
         {
             string name = (string)file["file"];
-            return faint ? name == text : name.Contains(text);
+            return exact ? name == text : name.Contains(text);
         }
 
         /// <summary>
