@@ -184,7 +184,7 @@ namespace FileCom
                 // The saved name is rebuilt from the editable name box plus the read-only
                 // extension, so editing the name renames the download. fileDBClass already holds
                 // the folder and source paths set in btn_BrowseFile_Click.
-                frm_ProgressBar bar = new frm_ProgressBar(this.txt_SavePath.Text.ToString(), "下载", this.fileDBClass, this.txt_FileName.Text + "." + this.txtFileExtendName.Text, this.DataGridRow);
+                frm_ProgressBar bar = new frm_ProgressBar(this.txt_SavePath.Text, "下载", this.fileDBClass, this.txt_FileName.Text + "." + this.txtFileExtendName.Text, this.DataGridRow);
                 bar.ShowDialog();
                 this.IsSuccess = bar.IsSuccess;
             }

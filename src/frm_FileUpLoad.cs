@@ -99,7 +99,7 @@ namespace FileCom
                         MessageBox.Show("您还没有选择接受对象!");
                     else
                     {
-                        frm_ProgressBar progressbar = new frm_ProgressBar(txt_FilePath.Text.ToString(), "上传", fileDBClass);
+                        frm_ProgressBar progressbar = new frm_ProgressBar(txt_FilePath.Text, "上传", fileDBClass);
                         progressbar.ShowDialog();
                         // A failed upload has been reported and is not recorded.
                         if (!progressbar.IsSuccess) return;
@@ -142,7 +142,7 @@ namespace FileCom
                 }
                 else
                 {
-                    frm_ProgressBar progressbar = new frm_ProgressBar(txt_FilePath.Text.ToString(), "上传", fileDBClass);
+                    frm_ProgressBar progressbar = new frm_ProgressBar(txt_FilePath.Text, "上传", fileDBClass);
                     progressbar.ShowDialog();
                     if (!progressbar.IsSuccess) return;
                     // This also sets filename before the shared link is saved.
@@ -185,8 +185,8 @@ namespace FileCom
             // its original name.
             FileInfo.FileFullName = filepath+"\\"+ this.fileDBClass.FileName;
             // The file's own name, split on this platform's separators.
-            FileInfo.FileName = Path.GetFileName(txt_FilePath.Text.ToString());
-            filename = Path.GetFileName(txt_FilePath.Text.ToString());
+            FileInfo.FileName = Path.GetFileName(txt_FilePath.Text);
+            filename = Path.GetFileName(txt_FilePath.Text);
             // SelectedValue comes from the "id" column bound in the form's Load handler.
             FileInfo.FileType =Convert.ToInt32(cbo_FileType.SelectedValue.ToString()); 
             FileInfo.Uid = FileManage.getUserIdByUserName(UserInfo.UserName);
@@ -249,7 +249,7 @@ namespace FileCom
             {
                 // For a list of strings, Text equals the selected item, which is also the table
                 // key.
-                userHashTable.Remove(lb_users.Text.ToString());
+                userHashTable.Remove(lb_users.Text);
                 lb_users.Items.Remove(lb_users.SelectedItem);
             }
             else
@@ -290,7 +290,7 @@ namespace FileCom
         {
             if (lb_roles.SelectedItem != null && !lb_roles.SelectedItem.ToString().Equals(""))
             { 
-                roleHashTable.Remove(lb_roles.Text.ToString());
+                roleHashTable.Remove(lb_roles.Text);
                 lb_roles.Items.Remove(lb_roles.SelectedItem);
             }
             else
